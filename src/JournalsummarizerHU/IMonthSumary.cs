@@ -1,0 +1,62 @@
+/*
+ * One row of the monthly totals. A grid bound to a list of this interface takes its columns from
+ * the members declared here, so each carries its DisplayTranslationName key.
+ */
+using Telbetec.Translations;
+
+namespace Telbetec.JournalsummarizerHU
+{
+    /// <summary>
+    /// Egy hónap összesített értékeit szolgáltató felület.
+    /// </summary>
+    interface IMonthSumary
+    {
+        /// <summary>
+        /// A hónap megjelenítendő leírását szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("Month")]
+        string Month { get; }
+
+        /// <summary>
+        /// A hónapba tartozó napok számát szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("Count")]
+        int Count { get; }
+
+        /// <summary>
+        /// A nyugták fizetési értékét szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("TotalValue")]
+        decimal Total { get; }
+
+        /// <summary>
+        /// A TaxA ÁFA csoport eladási értékét szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("TaxA_Value")]
+        decimal TaxA { get; }
+
+        /// <summary>
+        /// A TaxB ÁFA csoport eladási értékét szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("TaxB_Value")]
+        decimal TaxB { get; }
+
+        /// <summary>
+        /// A TaxC ÁFA csoport eladási értékét szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("TaxC_Value")]
+        decimal TaxC { get; }
+
+        /// <summary>
+        /// A TaxD ÁFA csoport eladási értékét szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("TaxD_Value")]
+        decimal TaxD { get; }
+
+        /// <summary>
+        /// A TaxE ÁFA csoport eladási értékét szolgáltatja.
+        /// </summary>
+        [DisplayTranslationName("TaxE_Value")]
+        decimal TaxE { get; }
+    }
+}
