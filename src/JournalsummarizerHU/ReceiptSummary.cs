@@ -302,7 +302,6 @@ namespace Telbetec.JournalsummarizerHU {
                         {
                             continue;
                         }
-                        taxGroupNotFound = true;
                         break;
                     case itemTaxGroup:
                         // A VC line is not added, and the receipt is flagged, in three cases: no

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Telbetec.Utils;
 using Xunit;
 
@@ -74,6 +75,13 @@ namespace Telbetec.JournalsummarizerHU.Tests
             Assert.Equal(0m, Cell(dlg.daysGrid, 0, "TaxD"));
             Assert.Equal(1, dlg.reportsGrid.Rows.Count);
             Assert.Equal(350m, Cell(dlg.reportsGrid, 0, "Total"));
+
+            // A valid receipt with item lines is reported as added.
+            XmlDocument doc = new XmlDocument();
+            doc.Load("journal_v2.xml");
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("ns", doc.DocumentElement.NamespaceURI);
+            Assert.True(new ReceiptSummary().AddReceiptV2(doc.DocumentElement.FirstChild, ns));
         }
 
         [Fact]
