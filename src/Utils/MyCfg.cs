@@ -450,7 +450,7 @@ namespace Telbetec.Utils {
                         return path;
                     }
                     else {
-                        return Path.Combine(GetFolder(relativePath), path);
+                        return Path.Combine(relativePath == ePathMode.CfgPath ? cfgPath : GetFolder(relativePath), path);
                     }
                 }
             }

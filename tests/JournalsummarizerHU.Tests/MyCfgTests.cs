@@ -44,6 +44,7 @@ namespace Telbetec.JournalsummarizerHU.Tests
             Assert.Equal("/srv/journals", cfg.GetPath("rooted"));
             Assert.Equal(Path.Combine(common, "journals"), cfg.GetPath("Relative"));
             Assert.Equal(Path.Combine(Path.GetTempPath(), "journals"), cfg.GetPath("Relative", MyCfg.ePathMode.TempPath));
+            Assert.Equal(Path.Combine(cfgPath, "journals"), cfg.GetPath("Relative", MyCfg.ePathMode.CfgPath));
             Assert.Equal(cfgPath + "/journals", cfg.GetPath("Aliased"));
             Assert.Equal(common, cfg.GetPath("Missing"));
             Assert.Equal(cfgPath, cfg.GetPath("Empty", MyCfg.ePathMode.Default, MyCfg.ePathMode.CfgPath));
