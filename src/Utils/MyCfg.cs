@@ -99,7 +99,7 @@ namespace Telbetec.Utils {
             // name used by the static constructor contains both.
             SInitPath();
             this.fileName = Path.GetFullPath(AdvEnviroment.ExpandPath(fileName));
-            if (PrgCfg != null && String.Compare(this.fileName, PrgCfg.cfgPath, true) == 0) {
+            if (PrgCfg != null && String.Compare(this.fileName, PrgCfg.fileName, true) == 0) {
                 throw new ArgumentException("Can not open root configuration file in this mode!");
             }
             // cfgPath is the file's directory. GetPath returns it for CfgPath, and InitPath
