@@ -183,7 +183,7 @@ namespace Telbetec.JournalsummarizerHU {
         /// </summary>
         /// <param name="recordNode">Nyugta rekord </param>
         /// <returns>Ha nem érvényes igazat ad vissza egyébként hamist</returns>
-        private static bool IsInterruped(XmlNode recordNode)
+        private static bool IsInterrupted(XmlNode recordNode)
         {
             // A missing record counts as interrupted, so every caller rejects it.
             if (recordNode == null)
@@ -214,7 +214,7 @@ namespace Telbetec.JournalsummarizerHU {
         /// <returns>Művelet eredménye.</returns>
         public bool AddReceiptV1(XmlNode receipt, XmlNamespaceManager ns) {
             // Only 'NYN' records that are not interrupted are taken as receipts of this format.
-            if (receipt == null || receipt.Name != "NYN" || IsInterruped(receipt)) {
+            if (receipt == null || receipt.Name != "NYN" || IsInterrupted(receipt)) {
                 return false;
             }
 
@@ -269,7 +269,7 @@ namespace Telbetec.JournalsummarizerHU {
             // both a missing record and one with no ITL child.
             XmlNode receiptItemsNode = receipt?.SelectSingleNode(XmlSupport.FixupXpath(items_xpath, "ns"), ns);
 
-            if (receiptItemsNode == null || IsInterruped(receipt))
+            if (receiptItemsNode == null || IsInterrupted(receipt))
             {
                 return false;
             }
@@ -354,7 +354,7 @@ namespace Telbetec.JournalsummarizerHU {
             }
             // A report is also skipped when a CNC child is not "0" or when its text anywhere
             // contains the aborted-report message. InnerText joins the text of all descendants.
-            if (IsInterruped(report) || report.InnerText.Contains(aborted_report_msg)) {
+            if (IsInterrupted(report) || report.InnerText.Contains(aborted_report_msg)) {
                 return false;
             }
 
@@ -388,7 +388,7 @@ namespace Telbetec.JournalsummarizerHU {
             if (report == null || report.Name != "NFN") {
                 return false;
             }
-            if (IsInterruped(report) || report.InnerText.Contains(aborted_report_msg)) {
+            if (IsInterrupted(report) || report.InnerText.Contains(aborted_report_msg)) {
                 return false;
             }
 
@@ -422,8 +422,8 @@ namespace Telbetec.JournalsummarizerHU {
             }
 
             XmlNode date = nonfiscal.SelectSingleNode(XmlSupport.FixupXpath(date_xpath, "ns"), ns);
-            XmlNode tax = nonfiscal.SelectSingleNode(XmlSupport.FixupXpath(mrst_xpath, "ns"), ns);
-            if (date == null || tax == null) {
+            XmlNode mrs = nonfiscal.SelectSingleNode(XmlSupport.FixupXpath(mrst_xpath, "ns"), ns);
+            if (date == null || mrs == null) {
                 return false;
             }
 
